@@ -4,17 +4,17 @@ using System;
 
 public class TransformDic {
     public const string ROOT_NAME = "ROOT_TRANS";
-    private System.Func<bool, Transform> loopFunc;
+    private System.Func<Transform, bool> loopFunc;
 
     private Dictionary<string, Transform> dic = new Dictionary<string, Transform>();
 
     public TransformDic()
     {
     }
-    public TransformDic(System.Func<bool,Transform> func) {
+    public TransformDic(System.Func<Transform,bool> func) {
 	loopFunc = func;
     }
-    public TransformDic(System.Func<bool, Transform> func, Transform tr) {
+    public TransformDic(System.Func<Transform, bool> func, Transform tr) {
 	loopFunc = func;
 	SetTarget(tr);
     }
