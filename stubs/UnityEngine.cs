@@ -19,6 +19,7 @@ public class Object
     // A destroyed object equals null, as in Unity.
     public static bool operator ==(Object x, Object y) => Dead(x) ? Dead(y) : (object)x == y;
     public static bool operator !=(Object x, Object y) => !(x == y);
+    public override string ToString() => name + " (" + GetType().FullName + ")";
 }
 
 public class GameObject : Object
