@@ -132,7 +132,7 @@ public static class Host
     }
     static void Each(string message)
     {
-        foreach (MonoBehaviour b in behaviours.ToArray()) if (b.enabled && !b.destroyed) b.Send(message);
+        foreach (MonoBehaviour b in behaviours.ToArray()) if (b.enabled) b.Send(message);
     }
     /// <summary>One GUI pass: Lines then holds what it drew.</summary>
     public static void Gui(Action draw)
