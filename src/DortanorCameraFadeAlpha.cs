@@ -3,13 +3,15 @@ using UnityEngine;
 public class DortanorCameraFadeAlpha : DortanorCameraFadeAction  {
     private float alpha = 0;
     private Texture2D texture;
+    private Texture2D colorTexture;
     private float to = 1;
     private float from = 0;
     private Color guiColor = Color.white;
 
     public void SetTexture(Color textureColorVal) {
 	// A 1x1 texture of the colour, which DrawTexture stretches over the whole rect.
-	Texture2D texture = new Texture2D( 1 , 1 );
+	if (colorTexture == null) colorTexture = new Texture2D( 1 , 1 );
+	Texture2D texture = colorTexture;
 	texture.SetPixel( 0,0,textureColorVal);
 	texture.Apply();
 	SetTexture(texture);
