@@ -11,10 +11,9 @@ public class DortanorCameraFadeAlpha : DortanorCameraFadeAction  {
     public void SetTexture(Color textureColorVal) {
 	// A 1x1 texture of the colour, which DrawTexture stretches over the whole rect.
 	if (colorTexture == null) colorTexture = new Texture2D( 1 , 1 );
-	Texture2D texture = colorTexture;
-	texture.SetPixel( 0,0,textureColorVal);
-	texture.Apply();
-	SetTexture(texture);
+	colorTexture.SetPixel( 0,0,textureColorVal);
+	colorTexture.Apply();
+	SetTexture(colorTexture);
     }
     public void SetTexture(Texture2D textureVal) {
 	texture = textureVal;
